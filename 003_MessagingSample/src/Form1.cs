@@ -88,7 +88,7 @@ namespace MessagingSample
 		{
 			// Shows the registered URI by reading it back from the endpoint's Address, so the
 			// label always matches the address that was registered.
-			label1.Text=string.Format("Receiving on... {0}",((Microsoft.Web.Services2.Xml.OpenAttributeUriElement)requestEndpoint.Address).Value);
+			label1.Text=string.Format("Receiving on... {0}",requestEndpoint.Address.Value);
 		}
 	}
 }
